@@ -363,7 +363,7 @@ public class MatchManagerScript : MonoBehaviour {
 		healthbars.SetActive (false);
 
 		playerobject.transform.position = playerpos.transform.position;
-		Enemyobject.transform.position= Enemyobject.transform.position;
+		Enemyobject.transform.position= enemypos.transform.position;
 		Invoke ("playerwalk", 3);
 	}
 	void playerwalk()
@@ -460,6 +460,12 @@ public class MatchManagerScript : MonoBehaviour {
 			l.SetActive (false);
 		}
 		LevelUI [levelcount].SetActive (true);
+	}
+	public void chooselevel(int level)
+	{
+		levelcount = level;
+		PlayerPrefs.SetInt ("SelectedLevel", level);
+		levelselect ();
 	}
 	public void playerselected()
 	{

@@ -27,6 +27,11 @@ public class PlayerSelection : MonoBehaviour {
 			playerselect.SetActive (false);
 		}
 	}
+	public void showfighter()
+	{
+		MatchManagerScript.fighterscount = fighterno;
+		MatchManagerScript.mms.playerselection ();
+	}
 	public void buyselect()
 	{
 		if(PlayerPrefs.GetInt (name)==1){
