@@ -19,11 +19,22 @@ for (string line; (line = Console.ReadLine()) != null; Show())
 	var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 	if (words.Length == 0)
 		continue;
-	if (words[0] == "wait")
+	try
 	{
-		PlayerLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
-		continue;
+		if (words[0] == "wait")
+			PlayerLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+		else if (!Press(words))
+			Console.WriteLine("no such button: " + line);
 	}
+	catch (Exception e)
+	{
+		Console.WriteLine("error: " + (e.InnerException ?? e).Message);
+	}
+}
+
+// "METHOD [N]" on the MatchManager object's scripts, "OBJECT METHOD [N]" on the named object's, then a frame.
+bool Press(string[] words)
+{
 	var target = mms.gameObject;
 	if (words.Length > 1 && !int.TryParse(words[1], out _))
 	{
@@ -31,23 +42,17 @@ for (string line; (line = Console.ReadLine()) != null; Show())
 		words = words[1..];
 	}
 	var arguments = words.Skip(1).Select(w => (object)int.Parse(w)).ToArray();
-	var press = target?.GetComponents<MonoBehaviour>()
-		.Select(s => (script: s, method: s.GetType().GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance)))
-		.FirstOrDefault(p => p.method?.GetParameters().Length == arguments.Length);
-	if (press?.method == null)
+	foreach (var script in target?.GetComponents<MonoBehaviour>() ?? new MonoBehaviour[0])
 	{
-		Console.WriteLine("no such button: " + line);
-		continue;
+		var method = script.GetType().GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance);
+		if (method?.GetParameters().Length == arguments.Length)
+		{
+			method.Invoke(script, arguments);
+			PlayerLoop.Frame();
+			return true;
+		}
 	}
-	try
-	{
-		press.Value.method.Invoke(press.Value.script, arguments);
-		PlayerLoop.Frame();
-	}
-	catch (TargetInvocationException e)
-	{
-		Console.WriteLine("error: " + e.InnerException);
-	}
+	return false;
 }
 
 void Show()

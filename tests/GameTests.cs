@@ -208,7 +208,7 @@ public class GameTests
 		PlayerLoop.Run(3 + 5 + 3 + 5);
 		Assert.NotSame(chair, Tagged("chair"));
 		Assert.DoesNotContain(chair, PlayerLoop.scene);
-		Tagged("Ladder");
+		Assert.Single(PlayerLoop.scene, g => g.tag == "Ladder");
 	}
 
 	[Fact]
