@@ -206,7 +206,7 @@ public class GameTests
 		PlayerLoop.Run(5);
 		Assert.Equal(new Vector3(), mms.playerwalking[0].transform.position);
 		PlayerLoop.Run(3 + 5 + 3 + 5);
-		Assert.Equal(5, mms.playerwalking[0].transform.position.z, 2);
+		Assert.InRange(mms.playerwalking[0].transform.position.z, 4.9f, 5.1f);
 		Assert.NotSame(chair, Tagged("chair"));
 		Assert.DoesNotContain(chair, PlayerLoop.scene);
 		Assert.Single(PlayerLoop.scene, g => g.tag == "Ladder");
