@@ -172,8 +172,6 @@ namespace UnityEngine
 			var cross = new Vector3(k.y * v.z - k.z * v.y, k.z * v.x - k.x * v.z, k.x * v.y - k.y * v.x);
 			return v * cos + cross * sin + k * (dot * (1 - cos));
 		}
-
-		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
 	}
 
 	public class AudioClip : Object { }
