@@ -110,7 +110,6 @@ public class MatchManagerScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		LEADERBOARD_ID = "YOUR_LEADERBOARD_ID";
 		moregamesindcator.SetActive(true);
 
 		Time.timeScale = 1;

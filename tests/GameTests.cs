@@ -266,12 +266,15 @@ public class GameTests
 	}
 
 	[Fact]
-	public void ShowLeaderboardsShowsTheSubmittedWins()
+	public void ShowLeaderboardsShowsTheSubmittedWinsOnTheSceneBoard()
 	{
-		mms.Campaign();
-		mms.LevelComplete();
-		mms.showleaderboards();
-		Assert.Contains("leaderboard YOUR_LEADERBOARD_ID: 1", log.ToString());
+		var game = Scene.Build();
+		game.LEADERBOARD_ID = "wins";
+		PlayerLoop.Frame();
+		game.Campaign();
+		game.LevelComplete();
+		game.showleaderboards();
+		Assert.Contains("leaderboard wins: 1", log.ToString());
 	}
 
 	[Fact]
